@@ -38,6 +38,8 @@ public class AdsControl : MonoBehaviour {
         MakeNewAdmobAd();
 
         RequestRewardBasedVideo();
+        rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
     }
 
     /// <summary>
@@ -100,8 +102,6 @@ public class AdsControl : MonoBehaviour {
     {
         if (isRewardedAdLoaded())
         {
-            rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
-            rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
             rewardBasedVideo.Show();
         }
         else

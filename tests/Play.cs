@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +24,23 @@ static class Play
         GameMenu game = Scene.Build();
         EngineLoop.Frame(0.1f);
         return game;
+    }
+
+    /// <summary>What the action prints, where the ad and sound stand-ins report.</summary>
+    public static string Printed(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter printed = new StringWriter();
+        Console.SetOut(printed);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return printed.ToString();
     }
 
     public static T Tap<T>(string name)
