@@ -51,10 +51,11 @@ public class GameMenu : MonoBehaviour {
 
         for (int i = 0; i < chapterMenu.chapters.Count; i++)
         {
-            if (chapterMenu.chapters[i].pages.Contains(page))
+            int pageInt = chapterMenu.chapters[i].pages.IndexOf(page);
+            if (pageInt >= 0)
             {
                 chapterMenu.currentChapterInt = i;
-                chapterMenu.currentPageInt = chapterMenu.chapters[i].pages.IndexOf(page);
+                chapterMenu.currentPageInt = pageInt;
             }
         }
 
