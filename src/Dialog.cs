@@ -12,12 +12,12 @@ public class Dialog : MonoBehaviour {
     public InitalizePuzzle onDisplayInitializePuzzle;
 
     /// <summary>
-    /// Parts are joined with no separator, so chapter 1 page 12 and chapter 11 page 2 share a
-    /// prefix; FindObjectOfType picks whichever Page it finds first.
+    /// Parts are joined with "/", so chapter 1 page 12 and chapter 11 page 2 stay apart;
+    /// FindObjectOfType picks whichever Page it finds first.
     /// </summary>
     public string UniqueID()
     {
-        return GameMenu.Instance.chapterMenu.currentChapterInt.ToString() + GameMenu.Instance.chapterMenu.currentPageInt.ToString() + FindObjectOfType<Page>().gameObject.name + gameObject.name;
+        return GameMenu.Instance.chapterMenu.currentChapterInt.ToString() + "/" + GameMenu.Instance.chapterMenu.currentPageInt.ToString() + "/" + FindObjectOfType<Page>().gameObject.name + "/" + gameObject.name;
     }
 
     public bool HasBeenShown()

@@ -80,6 +80,13 @@ public class JobTests
 
         warning.RenderDialog();
         Assert.False(menu.gameObject.activeSelf);
+
+        game.chapterMenu.currentChapterInt = 1;
+        game.chapterMenu.currentPageInt = 12;
+        warning.RenderDialog();
+        game.chapterMenu.currentChapterInt = 11;
+        game.chapterMenu.currentPageInt = 2;
+        Assert.False(warning.HasBeenShown());
     }
 
     [Fact]
