@@ -12,7 +12,7 @@ public class SaveFormatTests
             currentChapterInt = 1, currentPageInt = 2, chapterUnlocked = 3, stars = 4,
             hasCollectedFreeStars = true, currentGuideHintsRevealed = 5, currenGuideInt = 6
         };
-        save.dialogsNamesShown.Add("01CabinWarning");
+        save.dialogsNamesShown.Add("0/1/Cabin/Warning");
         save.itemStrings.Add("Seatbelt");
         save.itemStates.Add((int)ItemState.InSideBar);
         save.completedPuzzleIDs.Add("BuckleUp");
